@@ -1,0 +1,211 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Round 2 of level three, with six objects that are all findable.
+/// </summary>
+public class LevelThreeGameTwo : MonoBehaviour 
+{
+	public GameControllerLevelThree gameController;
+
+	public GameObject[] hiddenObjectsInThisGame;
+	List<string> keys; // < - for random mode
+	
+	string clickedOn;
+	string key;
+	string value;
+	string test;
+
+	int pointsPerObject;
+	
+	AnimatorStateInfo stateInfo;
+	
+	void Start () 
+	{
+		clickedOn = key = value = string.Empty;
+		pointsPerObject = 10000;
+
+
+		// Names are assigned by index, so the inspector array must hold these six objects in this
+		// order.
+		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.alarmClock;
+		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.chickenDrums;
+		hiddenObjectsInThisGame[2].GetComponent<HiddenObject>().translatedWord = LanguageManager.cheese;
+		hiddenObjectsInThisGame[3].GetComponent<HiddenObject>().translatedWord = LanguageManager.cauliflower;
+		hiddenObjectsInThisGame[4].GetComponent<HiddenObject>().translatedWord = LanguageManager.carrots;
+		hiddenObjectsInThisGame[5].GetComponent<HiddenObject>().translatedWord = LanguageManager.broom;
+
+		Invoke("StartGame", gameController.startGameTime);
+	}
+
+	void StartGame()
+	{
+		// Runs only when the stored round number is 2.
+		if (GeneralSettings.gameNumberInLevel[3] == 2) 
+		{
+			Variables.startGame = true;
+			
+			for (int i = 0; i < hiddenObjectsInThisGame.Length; i++) 
+			{
+				hiddenObjectsInThisGame[i].collider2D.enabled = false;
+			}
+			
+			gameController.hiddenObjectsDictionary = new Dictionary<string, string>(hiddenObjectsInThisGame.Length);
+
+			for (int i = 0; i < hiddenObjectsInThisGame.Length; i++) 
+			{
+				// Object names must be unique, or Add throws.
+				gameController.hiddenObjectsDictionary.Add(hiddenObjectsInThisGame[i].GetComponent<HiddenObject>().hiddenObjectName, hiddenObjectsInThisGame[i].GetComponent<HiddenObject>().translatedWord);
+			}
+
+			gameController.hiddenObjectsDictionary = Randomness.ShuffleStringsDictionary(gameController.hiddenObjectsDictionary);
+
+			keys = new List<string>(gameController.hiddenObjectsDictionary.Keys);
+			
+			// With six objects, four are listed at first.
+			gameController.items.item1text.text = gameController.hiddenObjectsDictionary[keys[0]];
+			gameController.items.item2text.text = gameController.hiddenObjectsDictionary[keys[1]];
+			gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
+			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
+			
+			for (int i = 0; i < 4; i++) 
+			{
+				gameController.EnableCollider();
+			}
+		}
+	}
+
+	void Update () 
+	{
+		if (Variables.startGame)
+		{
+			FindHiddenObjects();
+			Win();
+			
+			gameController.PauseGameOnFiveWrongAnswers();
+		}
+	}
+
+	void Win()
+	{
+		// 6 must equal the length of hiddenObjectsInThisGame.
+		if (GeneralSettings.gameNumberInLevel[3] == 2 && gameController.numberOfHiddenObjects == 6)
+		{
+			//no more finding hidden objects!:
+			Variables.startGame = false;
+		
+			Invoke("CallFinishLevelHolder", 1.1f);
+		
+			// Moves on to round 3 and saves it, so a reload opens that round.
+			GeneralSettings.gameNumberInLevel[3]++;
+			GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
+			GeneralSettings.points[3] += gameController.pointsSum;
+		
+			PlayerPrefs.SetInt("levelThreeGameNumber", GeneralSettings.gameNumberInLevel[3]); 
+			PlayerPrefs.SetInt("coins", GeneralSettings.coins);
+			PlayerPrefs.SetInt("pointsInLevelThree", GeneralSettings.points[3]);
+			PlayerPrefs.Save();
+		}
+	}
+	
+	void CallFinishLevelHolder()
+	{
+		gameController.ResetCombo();
+		gameController.menuManager.ShowMenu(gameController.menus.highScoreMenu);
+		gameController.scripts.highScoreScript.SendMessage ("FinishHolderInHighScoreMenu", SendMessageOptions.DontRequireReceiver);
+	}
+	
+	void FindHiddenObjects()
+	{
+		if (GeneralSettings.gameNumberInLevel[3] == 2) 
+		{
+			if (Input.GetMouseButtonDown(0))
+			{	
+				clickedOn = gameController.RaycastFunct2D(Input.mousePosition);
+				// Both casts must give the same name before the click counts.
+				string result = gameController.RaycastFunct2D(Input.mousePosition);
+
+				if (clickedOn.Equals(result))
+				{
+					if (result.Equals("Background")) 
+					{
+						gameController.WrongAnswer();
+					}
+			
+					else if (result.Equals("Buttons")) 
+					{
+						//button was pressed, don't continue:
+						return;
+					}
+			
+					else 
+					{
+						GameObject.Find(result + "/AnimationHolder").animation.Play();
+							
+						SetBingo(result);
+
+						// Stops the found object from being clicked and counted again.
+						GameObject.Find(result).collider2D.enabled = false;
+						gameController.numberOfHiddenObjects++;
+						gameController.AddScore(pointsPerObject);
+							
+						key = GameObject.Find(result).GetComponent<HiddenObject>().hiddenObjectName;
+						value = GameObject.Find(result).GetComponent<HiddenObject>().translatedWord;
+						gameController.ChangeObjectInList(key, value);
+						gameController.FillCombo();
+							
+						gameController.ResetWrongAnswers();
+						gameController.DisableHint();
+					}
+				}
+			}
+			
+			gameController.ComboByTime();
+		}
+	}
+
+	void SetBingo(string result)
+	{
+		stateInfo = gameController.bingos.bingoAnimator.GetCurrentAnimatorStateInfo(0);
+		
+		if (stateInfo.nameHash == gameController.bingos.bingoStateHash)
+		{
+			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
+		}
+
+		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
+
+
+		// The first true combo flag sets the label; none gives X1.
+		if (gameController.combos.combo2x)
+		{
+			gameController.bingos.bingoMultiplierText.text = "X2";
+		}
+
+		else if (gameController.combos.combo3x)
+		{
+			gameController.bingos.bingoMultiplierText.text = "X3";
+		}
+
+		else if (gameController.combos.combo4x)
+		{
+			gameController.bingos.bingoMultiplierText.text = "X4";
+		}
+
+		else if (gameController.combos.combo5x)
+		{
+			gameController.bingos.bingoMultiplierText.text = "X5";
+		}
+
+		else if (gameController.combos.combo6x)
+		{
+			gameController.bingos.bingoMultiplierText.text = "X6";
+		}
+
+		else
+		{
+			gameController.bingos.bingoMultiplierText.text = "X1";
+		}
+	}
+}
