@@ -192,6 +192,7 @@ public class GameControllerLevelOne : MonoBehaviour {
 	/// </summary>
 	void Update () {
 
+		QuitGame();
 		//samo se poziva u igri
 		if (Variables.startGame) {
 			TimeStart ();

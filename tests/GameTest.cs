@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test gets its own PlayerPrefs file and fresh static state, and loads its scene through
+/// the example's loader.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	protected readonly string prefsFile = Path.GetTempFileName();
+	protected SceneLoader scene;
+
+	protected GameTest()
+	{
+		File.Delete(prefsFile);
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
+		Debug.output = null;
+		Variables.startGame = Variables.pauseOn = Variables.isZooming = Variables.isMovingZoomedImage = false;
+		GeneralSettings.keysToRepeat = new List<string>();
+		GeneralSettings.keysToNotRepeat = new List<string>();
+		GeneralSettings.keysToRepeatWorldTwo = new List<string>();
+		GeneralSettings.keysToNotRepeatWorldTwo = new List<string>();
+		GeneralSettings.pointsSum = GeneralSettings.world2PointsSum = 0;
+		LanguageManager.choosenLanguage = "_eng";
+		Host.Reset();
+		GeneralSettings.Load();
+	}
+
+	public void Dispose()
+	{
+		File.Delete(prefsFile);
+	}
+
+	protected void Load(string sceneFile)
+	{
+		scene = SceneLoader.Load(Path.Combine(AppContext.BaseDirectory, "scenes", sceneFile));
+	}
+
+	protected static GameObject Find(string name) { return SceneLoader.Find(name); }
+
+	protected static void Tap(float x, float y)
+	{
+		Host.Tap(x, y);
+		Host.Run(0.1f);
+	}
+
+	/// <summary>Taps the hidden object whose list word is shown.</summary>
+	protected static void TapWord(string word)
+	{
+		GameObject item = Host.Objects.First(o => o.activeInHierarchy && o.GetComponent<HiddenObject>() != null && o.GetComponent<HiddenObject>().translatedWord == word);
+		Tap(item.transform.position.x, item.transform.position.y);
+	}
+
+	protected string[] ListedWords()
+	{
+		return new[] { "item1text", "item2text", "item3text", "item4text" }.Select(n => Find(n).GetComponent<UnityEngine.UI.Text>().text).Where(t => t != "").ToArray();
+	}
+
+	/// <summary>Progress as a restart reads it from the saved file.</summary>
+	protected static void Restart()
+	{
+		Host.Reset();
+		GeneralSettings.Load();
+	}
+}
