@@ -187,7 +187,7 @@ public class SceneLoader
 			{
 				f.SetValue(target, NewObject(f.Name, owner).AddComponent(f.FieldType));
 			}
-			else if (f.FieldType.IsClass && f.FieldType.IsSerializable && f.FieldType.Assembly == script.GetType().Assembly
+			else if (f.FieldType.IsClass && (f.FieldType.Attributes & TypeAttributes.Serializable) != 0 && f.FieldType.Assembly == script.GetType().Assembly
 				&& f.FieldType.GetConstructor(Type.EmptyTypes) != null && !typeof(Component).IsAssignableFrom(f.FieldType))
 			{
 				object group = Activator.CreateInstance(f.FieldType);
@@ -212,7 +212,7 @@ public class SceneLoader
 				Component existing = loaded.FirstOrDefault(f.FieldType.IsInstanceOfType);
 				f.SetValue(target, existing ?? Add(NewObject(f.Name, null), f.FieldType));
 			}
-			else if (value != null && !(value is UnityEngine.Object) && f.FieldType.IsSerializable && f.FieldType.IsClass && f.FieldType != typeof(string))
+			else if (value != null && !(value is UnityEngine.Object) && (f.FieldType.Attributes & TypeAttributes.Serializable) != 0 && f.FieldType.IsClass && f.FieldType != typeof(string))
 			{
 				WireScripts(value);
 			}

@@ -42,6 +42,15 @@ public abstract class GameTest : IDisposable
 		scene = SceneLoader.Load(Path.Combine(AppContext.BaseDirectory, "scenes", sceneFile));
 	}
 
+	/// <summary>Loads a scene file with one of its lines replaced, e.g. another level.</summary>
+	protected void Load(string sceneFile, string line, string replacement)
+	{
+		string changed = Path.GetTempFileName();
+		File.WriteAllText(changed, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "scenes", sceneFile)).Replace(line + "\n", replacement + "\n"));
+		scene = SceneLoader.Load(changed);
+		File.Delete(changed);
+	}
+
 	protected static GameObject Find(string name) { return SceneLoader.Find(name); }
 
 	protected static void Tap(float x, float y)
