@@ -282,9 +282,8 @@ public class GameControllerLevelEight : MonoBehaviour
 		}
 		while (stateInfo.normalizedTime < 1.0f);
 
-		// Reads GeneralSettings.gameNumberInLevel[0], not the world 2 array the rest of this class
-		// uses.
-		switch (GeneralSettings.gameNumberInLevel[0]) {
+		games.gameTA.SetActive(false);
+		switch (GeneralSettings.world2GameNumberInLevel[4]) {
 		case 1: games.game1.SetActive(false); break;
 		case 2: games.game2.SetActive(false); break;
 		case 3: games.game3.SetActive(false); break;

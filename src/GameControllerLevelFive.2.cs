@@ -235,28 +235,7 @@ public class GameControllerLevelFive : MonoBehaviour {
 			stateInfo = animator.GetCurrentAnimatorStateInfo(0);
 		} while (stateInfo.normalizedTime < 1f);
 
-		// Index 0 is read here, while SetCurrentGameActive reads index 7 or 8, so the game hidden
-		// after the pause animation can differ from the one that was shown.
-		switch (GeneralSettings.gameNumberInLevel[0]) {
-		case 1:
-			games.game1.SetActive(false);
-			break;
-		case 2:
-			games.game2.SetActive(false);
-			break;
-		case 3:
-			games.game3.SetActive(false);
-			break;
-		case 4:
-			games.game4.SetActive(false);
-			break;
-		case 5:
-			games.game5.SetActive(false);
-			break;
-		case 6:
-			games.game6.SetActive(false);
-			break;
-		}
+		SetCurrentGameActive(false);
 		// This stops every coroutine on this component, including the play or countdown timer.
 		// ResumeGame and the video handlers restart it through StartCurrentTimer.
 		StopAllCoroutines();

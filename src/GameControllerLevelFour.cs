@@ -358,7 +358,8 @@ public class GameControllerLevelFour : MonoBehaviour
 		
 		
 		
-		switch (GeneralSettings.gameNumberInLevel[0])
+		games.gameTA.SetActive(false);
+		switch (GeneralSettings.gameNumberInLevel[5])
 		{
 			case 1:
 			games.game1.SetActive (false);

@@ -333,9 +333,8 @@ public class GameControllerLevelNine : MonoBehaviour
             yield return null;
         } while (animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1);
 
-        // Reads GeneralSettings.gameNumberInLevel[0], not world2GameNumberInLevel, to choose which
-        // game to hide.
-        switch (GeneralSettings.gameNumberInLevel[0])
+        games.gameTA.SetActive(false);
+        switch (GeneralSettings.world2GameNumberInLevel[6])
         {
             case 1:
                 {

@@ -336,9 +336,8 @@ public class GameControllerLevelSeven : MonoBehaviour
 			animatorStateInfo = animator.GetCurrentAnimatorStateInfo(0);
 		}
 		while (!(animatorStateInfo.normalizedTime >= 1f));
-		// Chooses the layout from GeneralSettings.gameNumberInLevel[0], not from the world-2 index
-		// used in Awake.
-		switch (GeneralSettings.gameNumberInLevel[0])
+		games.gameTA.SetActive(false);
+		switch (GeneralSettings.world2GameNumberInLevel[2])
 		{
 		case 1:
 			games.game1.SetActive(false);

@@ -337,7 +337,8 @@ public class GameControllerLevelSix : MonoBehaviour
 		
 		//then disables the game
 		
-		switch (GeneralSettings.gameNumberInLevel[0]) {
+		games.gameTA.SetActive(false);
+		switch (GeneralSettings.world2GameNumberInLevel[0]) {
 		case 1:
 			games.game1.SetActive(false);
 			break;

@@ -321,7 +321,8 @@ public class GameControllerLevelThree : MonoBehaviour
             yield return null;
         } while (animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1.0f);
 
-        switch (GeneralSettings.gameNumberInLevel[0])
+        games.gameTA.SetActive(false);
+        switch (GeneralSettings.gameNumberInLevel[3])
         {
             case 1:
                 games.game1.SetActive(false);

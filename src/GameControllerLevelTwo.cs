@@ -344,7 +344,8 @@ public class GameControllerLevelTwo : MonoBehaviour
         while (stateInfo.normalizedTime < 1.0f);
 
         //DISABLE GAME
-        switch (GeneralSettings.gameNumberInLevel[0])
+        games.gameTA.SetActive(false);
+        switch (GeneralSettings.gameNumberInLevel[1])
         {
             case 1:
                 games.game1.SetActive(false);

@@ -343,9 +343,8 @@ public class GameControllerZalnoVia : MonoBehaviour
 			yield return null;
 		} while(animator.GetCurrentAnimatorStateInfo (0).normalizedTime < 1f);
 		
-		// Selects the mini-game from GeneralSettings.gameNumberInLevel[0], not from
-		// world2GameNumberInLevel as the rest of this class does.
-		switch (GeneralSettings.gameNumberInLevel [0]) {
+		games.gameTA.SetActive(false);
+		switch (GeneralSettings.world2GameNumberInLevel[8]) {
 		case 1:
 			games.game1.SetActive (false);
 			break;

@@ -206,7 +206,7 @@ public static class LanguageManager
 	public static string oliveOil = "Olive Oil";
 	public static string olives = "Olives";
 	public static string onion = "Onion";
-	public static string orada = "Orada";
+	public static string orada = "Gilt-head Bream";
 	public static string orange = "Orange";
 	public static string orangeJuice = "Orange Juice";
 	public static string origami = "Origami";
