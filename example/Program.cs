@@ -26,7 +26,7 @@ public static class Program
 			switch (w[0])
 			{
 				case "tap": Host.Tap(float.Parse(w[1]), float.Parse(w[2])); Host.Run(0.1f); break;
-				case "press": scene.controller.SendMessage(w[1]); Host.Run(0.1f); break;
+				case "press": scene.Press(w[1]); Host.Run(0.1f); break;
 				case "key": Host.KeyUp(KeyCode.Escape); Host.Run(0.1f); break;
 				case "wait": Host.Run(float.Parse(w[1])); break;
 				case "quit": return 0;

@@ -6,7 +6,7 @@
 //   controller Class                the level controller, on the object "GameController"
 //   slot name Class                 a picture (the controller's games.<name>, or a new board) and its game script
 //   object slot Name key X Y        a hidden object of that picture: object name, hiddenObjectName, position
-//   script Object Class [Tag]       puts a script on the named object (made if missing)
+//   script Object[/Child] Class [Tag]  puts a script on the named object (made if missing)
 //   inactive Object                 the object starts hidden
 using System;
 using System.Collections.Generic;
@@ -20,6 +20,7 @@ public class SceneLoader
 {
 	public MonoBehaviour controller;
 	readonly List<Component> loaded = new List<Component>();
+	int setup;
 
 	/// <summary>Builds the scene in the file and runs its Awake calls; the frames are the caller's.</summary>
 	public static SceneLoader Load(string path)
@@ -60,6 +61,7 @@ public class SceneLoader
 		Add(NewObject("Ads", null), typeof(BannerAndInterstital));
 		Pool("WrongAnswerPool", typeof(WrongAnswerObjectPooler), "WrongAnswer", 5);
 		Pool("HintPool", typeof(HintObjectPooler), "Hint", 3);
+		setup = loaded.Count;
 
 		Dictionary<string, List<GameObject>> hidden = new Dictionary<string, List<GameObject>>();
 		Dictionary<string, Component> slotScripts = new Dictionary<string, Component>();
@@ -89,7 +91,10 @@ public class SceneLoader
 					hidden[w[1]].Add(item);
 					break;
 				case "script":
-					Component script = Add(Find(w[1]) ?? NewObject(w[1], null), ScriptType(w[2]));
+					GameObject target = null;
+					foreach (string part in w[1].Split('/'))
+						target = (target == null ? Find(part) : target.transform.Find(part)?.gameObject) ?? NewObject(part, target);
+					Component script = Add(target, ScriptType(w[2]));
 					if (w.Length > 3) script.gameObject.tag = w[3];
 					break;
 				case "inactive":
@@ -176,12 +181,12 @@ public class SceneLoader
 		{
 			if (f.GetValue(target) != null) continue;
 			if (f.Name == "gameController") continue;
-			if (f.FieldType == typeof(GameObject))
+			if (f.FieldType == typeof(GameObject) || (f.FieldType == typeof(GameObject[]) && f.Name != "hiddenObjectsInThisGame"))
 			{
 				GameObject go = NewObject(f.Name, owner);
 				go.AddComponent<Animator>();
 				go.AddComponent<Animation>();
-				f.SetValue(target, go);
+				f.SetValue(target, f.FieldType == typeof(GameObject) ? (object)go : new[] { go });
 			}
 			else if (typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType.Assembly == typeof(GameObject).Assembly)
 			{
@@ -219,6 +224,20 @@ public class SceneLoader
 		}
 	}
 
+	/// <summary>A button press: the controller's method, or in a scene without one, any script's.</summary>
+	public void Press(string method)
+	{
+		if (controller != null) controller.SendMessage(method);
+		else foreach (Component c in loaded.ToList()) c.SendMessage(method, SendMessageOptions.DontRequireReceiver);
+	}
+
+	static IEnumerable<GameObject> Tree(GameObject go)
+	{
+		yield return go;
+		for (int i = 0; i < go.transform.childCount; i++)
+			foreach (GameObject child in Tree(go.transform.GetChild(i).gameObject)) yield return child;
+	}
+
 	/// <summary>What the screen shows: active menus, the HUD's texts, coins and points.</summary>
 	public string Screen()
 	{
@@ -230,6 +249,8 @@ public class SceneLoader
 				.Where(f => f.GetValue(menus) is GameObject && ((GameObject)f.GetValue(menus)).activeInHierarchy).Select(f => f.Name);
 			lines.Add("menus: " + string.Join(", ", shown));
 		}
+		if (controller == null)
+			lines.Add("shown: " + string.Join(", ", loaded.Skip(setup).Select(c => c.gameObject).SelectMany(Tree).Where(go => go.activeInHierarchy).Select(go => go.name).Distinct()));
 		foreach (GameObject go in Host.Objects.Where(o => o.activeInHierarchy))
 		{
 			Text text = go.GetComponent<Text>();

@@ -23,6 +23,9 @@ public class CrossPromotion : MonoBehaviour
 
     int crossPromoStateHash;
 
+    // Index of the promoted game in the list.
+    int randomNum;
+
     WWW www;
 
     float elapsedTime;
@@ -121,10 +124,10 @@ public class CrossPromotion : MonoBehaviour
 
         // Random.Range with int bounds excludes the maximum, so this is a valid index from 0 to
         // Count-1.
-        int randomNum = Random.Range(0, xmls.Count());
+        randomNum = Random.Range(0, xmls.Count());
         
 
-        WWW newWww = new WWW(xmls.ElementAt(1).Attribute("gameIconLink").Value);
+        WWW newWww = new WWW(xmls.ElementAt(randomNum).Attribute("gameIconLink").Value);
 
         // elapsedTime is a field and is never reset, so the five-second limit applies once per
         // component lifetime.
@@ -140,7 +143,7 @@ public class CrossPromotion : MonoBehaviour
                 appImage.texture = newWww.texture;
                 // packageName is set only once the icon has loaded; OpenLink uses it, and it is
                 // empty before this point.
-                packageName = xmls.ElementAt(1).Attribute("packageName").Value;
+                packageName = xmls.ElementAt(randomNum).Attribute("packageName").Value;
                 SetAppNameText(xmls);
                 crossPromoAnimator.Play(crossPromoStateHash, -1, 0.0f);
                 Debug.Log("Ukupno ima " + xmls.Count() + " xml elemenata u crooss promo");
@@ -172,37 +175,37 @@ public class CrossPromotion : MonoBehaviour
         switch (LanguageManager.choosenLanguage)
         {
             case "_eng":
-               appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("eng").Value;
+               appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("eng").Value;
                 break;
             case "_ger":
-                appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("ger").Value;
+                appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("ger").Value;
                 break;
             case "_fra":
-                appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("fra").Value;
+                appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("fra").Value;
                 break;
             case "_ita":
-                appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("ita").Value;
+                appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("ita").Value;
                 break;
             case "_esp":
-                appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("esp").Value;
+                appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("esp").Value;
                 break;
             case "_por":
-                appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("por").Value;
+                appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("por").Value;
                 break;
             case "_tur":
-                appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("tur").Value;
+                appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("tur").Value;
                 break;
             case "_srb":
-                appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("srb").Value;
+                appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("srb").Value;
                 break;
             case "_rus":
-                appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("rus").Value;
+                appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("rus").Value;
                 break;
             case "_pol":
-                appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("pol").Value;
+                appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("pol").Value;
                 break;
             default:
-                appNameText.text = xmls.ElementAt(1).Element("gameTitle").Attribute("eng").Value;
+                appNameText.text = xmls.ElementAt(randomNum).Element("gameTitle").Attribute("eng").Value;
                 break;
         }
     }

@@ -71,6 +71,43 @@ public abstract class GameTest : IDisposable
 		return new[] { "item1text", "item2text", "item3text", "item4text" }.Select(n => Find(n).GetComponent<UnityEngine.UI.Text>().text).Where(t => t != "").ToArray();
 	}
 
+	/// <summary>
+	/// An HTTP server on a loopback port: respond maps a request path to the body, or to null for a
+	/// 404. Requests counts what it was asked.
+	/// </summary>
+	protected sealed class LocalServer : IDisposable
+	{
+		readonly System.Net.HttpListener listener = new System.Net.HttpListener();
+		public readonly int port = 20000 + new System.Random().Next(20000);
+		public int requests;
+
+		public LocalServer(Func<string, string> respond)
+		{
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Start();
+			new System.Threading.Thread(() =>
+			{
+				while (listener.IsListening)
+				{
+					try
+					{
+						System.Net.HttpListenerContext context = listener.GetContext();
+						System.Threading.Interlocked.Increment(ref requests);
+						string body = respond(context.Request.Url.AbsolutePath);
+						context.Response.StatusCode = body == null ? 404 : 200;
+						byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body ?? "");
+						context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+						context.Response.Close();
+					}
+					catch (System.Net.HttpListenerException) { }
+					catch (ObjectDisposedException) { }
+				}
+			}) { IsBackground = true }.Start();
+		}
+
+		public void Dispose() { listener.Close(); }
+	}
+
 	/// <summary>Progress as a restart reads it from the saved file.</summary>
 	protected static void Restart()
 	{

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -108,38 +106,19 @@ public class NewerLevelTests : GameTest
 	public void LevelSixFetchesTheNextSceneOnce()
 	{
 		string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-		int port = 20000 + new System.Random().Next(20000);
-		int requests = 0;
-		using HttpListener server = new HttpListener();
-		server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-		server.Start();
-		new Thread(() =>
-		{
-			while (server.IsListening)
-			{
-				try
-				{
-					HttpListenerContext context = server.GetContext();
-					Interlocked.Increment(ref requests);
-					byte[] body = System.Text.Encoding.UTF8.GetBytes("scene for " + context.Request.Url.AbsolutePath);
-					context.Response.OutputStream.Write(body, 0, body.Length);
-					context.Response.Close();
-				}
-				catch (HttpListenerException) { }
-			}
-		}) { IsBackground = true }.Start();
-		System.Environment.SetEnvironmentVariable("ASSETS_BASE_URL", "http://127.0.0.1:" + port);
+		using LocalServer server = new LocalServer(path => "scene for " + path);
+		System.Environment.SetEnvironmentVariable("ASSETS_BASE_URL", "http://127.0.0.1:" + server.port);
 		System.Environment.SetEnvironmentVariable("ASSETS_DIR", folder);
 		try
 		{
 			Load("level-six-assets.txt");
 			Host.Run(0.1f);
 			Assert.Equal("scene for /scene7", File.ReadAllText(Path.Combine(folder, "scene7")));
-			Assert.Equal(1, requests);
+			Assert.Equal(1, server.requests);
 
 			Load("level-six-assets.txt");
 			Host.Run(0.1f);
-			Assert.Equal(1, requests);
+			Assert.Equal(1, server.requests);
 		}
 		finally
 		{
