@@ -103,6 +103,25 @@ public class NewerLevelTests : GameTest
 	}
 
 	[Fact]
+	public void ThaiWordsAreStoredInTheirAdjustedForm()
+	{
+		string bird = LanguageManager.bird;
+		LanguageManager.bird = "\u0E1B\u0E48";
+		PlayerPrefs.SetString("choosenLanguage", "_th");
+		PlayerPrefs.Save();
+		try
+		{
+			Load("level-four.txt");
+			Host.Run(1.5f);
+			Assert.Equal("\u0E1B\uF705", Controller.hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord);
+		}
+		finally
+		{
+			LanguageManager.bird = bird;
+		}
+	}
+
+	[Fact]
 	public void LevelSixFetchesTheNextSceneOnce()
 	{
 		string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

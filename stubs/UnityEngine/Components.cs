@@ -101,9 +101,8 @@ namespace UnityEngine
 
 	public class Animation : Behaviour
 	{
-		public string lastPlayed;
-		public bool Play() { lastPlayed = "default"; return true; }
-		public bool Play(string animation) { lastPlayed = animation; return true; }
+		public bool Play() { return true; }
+		public bool Play(string animation) { return true; }
 	}
 
 	public class AudioSource : Behaviour

@@ -82,8 +82,9 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// An HTTP GET. The WWW_HOSTS environment variable ("host=port,host=port") points a host name at
-	/// a port on this machine (plain HTTP), as a hosts file would; other hosts are asked as they are.
+	/// An HTTP GET. There is no network here: the WWW_HOSTS environment variable
+	/// ("host=port,host=port") points a host name at a port on this machine (plain HTTP), as a hosts
+	/// file would; a request to any other host but this machine fails, and error says why.
 	/// The frame loop treats a request as one step: reading isDone waits for it to end.
 	/// </summary>
 	public class WWW
@@ -93,7 +94,8 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			request = client.GetByteArrayAsync(Redirect(url));
+			try { request = client.GetByteArrayAsync(Redirect(url)); }
+			catch (Exception e) { request = Task.FromException<byte[]>(e); }
 		}
 
 		internal static string Redirect(string url)
@@ -107,8 +109,11 @@ namespace UnityEngine
 					uri.Scheme = "http";
 					uri.Host = "127.0.0.1";
 					uri.Port = int.Parse(pair[1]);
+					return uri.Uri.ToString();
 				}
 			}
+			if (uri.Host != "127.0.0.1" && uri.Host != "localhost")
+				throw new HttpRequestException("no network: " + uri.Host + " is not pointed at this machine by WWW_HOSTS");
 			return uri.Uri.ToString();
 		}
 
