@@ -55,7 +55,7 @@ public class SceneLoader
 		NewObject("Main Camera", null).tag = "MainCamera";
 		Add(Find("Main Camera"), typeof(Camera));
 		GameObject background = NewObject("Background", null);
-		Add(background, typeof(Collider2D)).GetType();
+		Add(background, typeof(Collider2D));
 		background.GetComponent<Collider2D>().size = new Vector2(100000, 100000);
 		Add(NewObject("SoundManager", null), typeof(SoundManager));
 		Add(NewObject("Ads", null), typeof(BannerAndInterstital));
@@ -79,8 +79,7 @@ public class SceneLoader
 					hidden[w[1]] = new List<GameObject>();
 					break;
 				case "object":
-					GameObject holder = Find(w[1]).transform.Find("HiddenObjects") != null
-						? Find(w[1]).transform.Find("HiddenObjects").gameObject : NewObject("HiddenObjects", Find(w[1]));
+					GameObject holder = Find(w[1]).transform.Find("HiddenObjects")?.gameObject ?? NewObject("HiddenObjects", Find(w[1]));
 					GameObject item = NewObject(w[2], holder);
 					item.transform.position = new Vector3(float.Parse(w[4]), float.Parse(w[5]), 0);
 					((HiddenObject)Add(item, typeof(HiddenObject))).hiddenObjectName = w[3].Replace('_', ' ');
