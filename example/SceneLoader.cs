@@ -52,11 +52,10 @@ public class SceneLoader
 		}
 		Choose(world, level, game);
 
-		NewObject("Main Camera", null).tag = "MainCamera";
-		Add(Find("Main Camera"), typeof(Camera));
-		GameObject background = NewObject("Background", null);
-		Add(background, typeof(Collider2D));
-		background.GetComponent<Collider2D>().size = new Vector2(100000, 100000);
+		GameObject camera = NewObject("Main Camera", null);
+		camera.tag = "MainCamera";
+		Add(camera, typeof(Camera));
+		((Collider2D)Add(NewObject("Background", null), typeof(Collider2D))).size = new Vector2(100000, 100000);
 		Add(NewObject("SoundManager", null), typeof(SoundManager));
 		Add(NewObject("Ads", null), typeof(BannerAndInterstital));
 		Pool("WrongAnswerPool", typeof(WrongAnswerObjectPooler), "WrongAnswer", 5);
@@ -164,8 +163,15 @@ public class SceneLoader
 	{
 		Component c = go.AddComponent(type);
 		loaded.Add(c);
-		WireObjects(c, c.gameObject, c);
+		WireObjects(c, c.gameObject);
 		return c;
+	}
+
+	/// <summary>A [Serializable] group of the game's fields, such as Items or MenusL2.</summary>
+	static bool IsGroup(Type type)
+	{
+		return type.IsClass && (type.Attributes & TypeAttributes.Serializable) != 0
+			&& type.Assembly == typeof(GeneralSettings).Assembly && !typeof(UnityEngine.Object).IsAssignableFrom(type);
 	}
 
 	static bool IsInspectorField(FieldInfo f)
@@ -174,7 +180,7 @@ public class SceneLoader
 	}
 
 	/// <summary>Gives every empty GameObject and engine component field an object of its own.</summary>
-	void WireObjects(object target, GameObject owner, Component script)
+	void WireObjects(object target, GameObject owner)
 	{
 		foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(IsInspectorField))
 		{
@@ -191,12 +197,11 @@ public class SceneLoader
 			{
 				f.SetValue(target, NewObject(f.Name, owner).AddComponent(f.FieldType));
 			}
-			else if (f.FieldType.IsClass && (f.FieldType.Attributes & TypeAttributes.Serializable) != 0 && f.FieldType.Assembly == script.GetType().Assembly
-				&& f.FieldType.GetConstructor(Type.EmptyTypes) != null && !typeof(Component).IsAssignableFrom(f.FieldType))
+			else if (IsGroup(f.FieldType))
 			{
 				object group = Activator.CreateInstance(f.FieldType);
 				f.SetValue(target, group);
-				WireObjects(group, owner, script);
+				WireObjects(group, owner);
 			}
 		}
 	}
@@ -216,7 +221,7 @@ public class SceneLoader
 				Component existing = loaded.FirstOrDefault(f.FieldType.IsInstanceOfType);
 				f.SetValue(target, existing ?? Add(NewObject(f.Name, null), f.FieldType));
 			}
-			else if (value != null && !(value is UnityEngine.Object) && (f.FieldType.Attributes & TypeAttributes.Serializable) != 0 && f.FieldType.IsClass && f.FieldType != typeof(string))
+			else if (value != null && IsGroup(f.FieldType))
 			{
 				WireScripts(value);
 			}

@@ -19,7 +19,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
@@ -36,7 +35,6 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public TouchPhase phase;
-		public Vector2 position;
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
@@ -56,7 +54,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return Host.deltaTime; } }
-		public static float time { get { return (float)Host.time; } }
 	}
 
 	public static class Input
@@ -68,7 +65,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index)
 		{
 			if (index >= touchCount) throw new ArgumentException("Index out of bounds.");
-			return new Touch { phase = Host.current.touch.Value, position = Host.current.mouse };
+			return new Touch { phase = Host.current.touch.Value };
 		}
 
 		public static bool GetKeyUp(KeyCode key) { return Host.current.keyUp == key; }
