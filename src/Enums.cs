@@ -15,7 +15,8 @@ public class Enums
 		LEVEL_4 = 5,
 		LEVEL_4_TA = 6,
 		LEVEL_5 = 7,
-		LEVEL_5_TA = 8
+		LEVEL_5_TA = 8,
+		LEVEL_6 = 9
 	}
 
 	public enum TypeOfFilesForDownload

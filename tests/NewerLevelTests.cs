@@ -103,6 +103,38 @@ public class NewerLevelTests : GameTest
 	}
 
 	[Fact]
+	public void LevelTwelvePlaysGameOneWithItsWordsAndSavesUnderItsKeys()
+	{
+		Load("level-twelve.txt");
+		PlayGameOne();
+		Assert.All(Controller.hiddenObjectsInThisGame, o => Assert.NotEmpty(o.GetComponent<HiddenObject>().translatedWord ?? ""));
+		Assert.Equal(LanguageManager.scale, Controller.hiddenObjectsInThisGame[4].GetComponent<HiddenObject>().translatedWord);
+		Assert.True(Controller.menus.highScoreMenu.activeSelf);
+
+		int points = Controller.pointsSum;
+		Restart();
+		Assert.Equal(2, PlayerPrefs.GetInt("levelTwelveGameNumber"));
+		Assert.Equal(points, PlayerPrefs.GetInt("pointsInLevelTwelve"));
+		Assert.Equal(points, GeneralSettings.world3Points[(int)Enums.WorldLevels.LEVEL_2_TA]);
+	}
+
+	[Fact]
+	public void LevelTensTimedRoundSavesUnderItsOwnKey()
+	{
+		Load("level-ten-timed.txt");
+		Host.Run(1.5f);
+		TapWord(ListedWords()[0]);
+		int points = Controller.pointsSum;
+		Host.Run(32f);
+		Assert.Equal(0, Controller.TimeInt);
+		Assert.True(Controller.menus.highScoreMenu.activeSelf);
+
+		Restart();
+		Assert.Equal(points, PlayerPrefs.GetInt("pointsInZalnoViaTA"));
+		Assert.Equal(0, GeneralSettings.world2Points[0]);
+	}
+
+	[Fact]
 	public void ThaiWordsAreStoredInTheirAdjustedForm()
 	{
 		string bird = LanguageManager.bird;
