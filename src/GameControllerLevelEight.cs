@@ -320,6 +320,9 @@ public class GameControllerLevelEight : MonoBehaviour
 		// is false.
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		// A pause answered within a second leaves its timer and its pending WaitForAnimation
+		// running: end them, so only the timer started below runs.
+		StopAllCoroutines();
 	
 		if (GeneralSettings.world2CurrentLevel == 4) {
 			switch (GeneralSettings.world2GameNumberInLevel[4]) {
@@ -869,6 +872,7 @@ public class GameControllerLevelEight : MonoBehaviour
 		
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines();
 		
 		if (GeneralSettings.world2CurrentLevel == 4) {
 			switch (GeneralSettings.world2GameNumberInLevel[4]) {
@@ -902,6 +906,7 @@ public class GameControllerLevelEight : MonoBehaviour
 	{
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines();
 
 		if (GeneralSettings.world2CurrentLevel == 4) {
 			switch (GeneralSettings.world2GameNumberInLevel[4]) {

@@ -301,6 +301,9 @@ public class GameControllerLevelFive : MonoBehaviour {
 	}
 
 	void StartCurrentTimer() {
+		// A pause or coin offer answered within a second leaves its timer and its pending
+		// WaitForAnimation running: end them, so only the timer started here runs.
+		StopAllCoroutines();
 		if (GeneralSettings.currentLevel == 7) {
 			StartCoroutine(Playtimer());
 		} else if (GeneralSettings.currentLevel == 8) {

@@ -411,6 +411,9 @@ public class GameControllerLevelFour : MonoBehaviour
 	{
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		// A pause answered within a second leaves its timer and its pending WaitForAnimation
+		// running: end them, so only the timer started below runs.
+		StopAllCoroutines();
 		
 		//start igre jer nisam stopirao, samo disable GameObject
 		
@@ -1149,6 +1152,7 @@ public class GameControllerLevelFour : MonoBehaviour
 		
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines();
 		
 		if (GeneralSettings.currentLevel == 5)
 		{
@@ -1225,6 +1229,7 @@ public class GameControllerLevelFour : MonoBehaviour
 	{
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines();
 		
 		if (GeneralSettings.currentLevel == 5)
 		{

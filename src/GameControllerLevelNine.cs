@@ -394,6 +394,9 @@ public class GameControllerLevelNine : MonoBehaviour
     {
         Variables.startGame = true;
         Variables.pauseOn = false;
+        // A pause answered within a second leaves its timer and its pending WaitForAnimation
+        // running: end them, so only the timer started below runs.
+        StopAllCoroutines();
         if (GeneralSettings.world2CurrentLevel == 6)
         {
             switch (GeneralSettings.world2GameNumberInLevel[6])
@@ -1075,6 +1078,7 @@ public class GameControllerLevelNine : MonoBehaviour
         BannerAndInterstital.Instance.WatcUnityAdsVideoForCoins();
         Variables.startGame = true;
         Variables.pauseOn = false;
+        StopAllCoroutines();
         if (GeneralSettings.world2CurrentLevel == 6)
         {
             switch (GeneralSettings.world2GameNumberInLevel[6])
@@ -1164,6 +1168,7 @@ public class GameControllerLevelNine : MonoBehaviour
         // the clock would tick twice as fast.
         Variables.startGame = true;
         Variables.pauseOn = false;
+        StopAllCoroutines();
         if (GeneralSettings.world2CurrentLevel == 6)
         {
             switch (GeneralSettings.world2GameNumberInLevel[6])

@@ -333,6 +333,9 @@ public class GameControllerLevelOne : MonoBehaviour {
 		//trenutna scena: aktiviranje prve scene
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		// A pause answered within a second leaves its timer and its pending WaitForAnimation
+		// running: end them, so only the timer started below runs.
+		StopAllCoroutines ();
 		// Brings back the picture that WaitForAnimation or BuyCoins hid.
 		switch (GeneralSettings.gameNumberInLevel [0]) {
 		case 1:
@@ -355,8 +358,8 @@ public class GameControllerLevelOne : MonoBehaviour {
 			break;
 		}
 
-		// A fresh Playtimer is needed because pausing ended the old loop; playTime is kept, so the
-		// clock carries on.
+		// A fresh Playtimer is needed because the old one was ended; playTime is kept, so the clock
+		// carries on.
 		StartCoroutine (Playtimer ());
 
 		SoundManager.Instance.BackgroundMenuMusicStop ();
@@ -899,6 +902,7 @@ public class GameControllerLevelOne : MonoBehaviour {
 		//trenutna scena: aktiviranje prve scene
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines ();
 		switch (GeneralSettings.gameNumberInLevel [0]) {
 		case 1:
 			games.game1.SetActive (true);
@@ -920,7 +924,7 @@ public class GameControllerLevelOne : MonoBehaviour {
 			break;
 		}
 		
-		// A new Playtimer is needed because BuyCoins cleared startGame and ended the old loop.
+		// A new Playtimer is needed because the old one was ended above.
 		StartCoroutine (Playtimer ());
 		
 		SoundManager.Instance.BackgroundMenuMusicStop ();
@@ -937,6 +941,7 @@ public class GameControllerLevelOne : MonoBehaviour {
 		//trenutna scena: aktiviranje prve scene
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines ();
 		switch (GeneralSettings.gameNumberInLevel [0]) {
 		case 1:
 			games.game1.SetActive (true);

@@ -384,6 +384,9 @@ public class GameControllerLevelSeven : MonoBehaviour
 	{
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		// A pause answered within a second leaves its timer and its pending WaitForAnimation
+		// running: end them, so only the timer started below runs.
+		StopAllCoroutines();
 		if (GeneralSettings.world2CurrentLevel == 2)
 		{
 			switch (GeneralSettings.world2GameNumberInLevel[2])
@@ -1035,6 +1038,7 @@ public class GameControllerLevelSeven : MonoBehaviour
 		BannerAndInterstital.Instance.WatcUnityAdsVideoForCoins();
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines();
 		if (GeneralSettings.world2CurrentLevel == 2)
 		{
 			switch (GeneralSettings.world2GameNumberInLevel[2])
@@ -1102,6 +1106,7 @@ public class GameControllerLevelSeven : MonoBehaviour
 	{
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines();
 		if (GeneralSettings.world2CurrentLevel == 2)
 		{
 			switch (GeneralSettings.world2GameNumberInLevel[2])

@@ -392,6 +392,9 @@ public class GameControllerLevelSix : MonoBehaviour
 	{
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		// A pause answered within a second leaves its timer and its pending WaitForAnimation
+		// running: end them, so only the timer started below runs.
+		StopAllCoroutines ();
 		
 		if (GeneralSettings.world2CurrentLevel == 0) {
 			switch (GeneralSettings.world2GameNumberInLevel[0]) {
@@ -1111,6 +1114,7 @@ public class GameControllerLevelSix : MonoBehaviour
 		//Resume game
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines ();
 		
 		//to resume first disabled game
 		if(GeneralSettings.world2CurrentLevel == 0)
@@ -1191,6 +1195,7 @@ public class GameControllerLevelSix : MonoBehaviour
 		//Resume game
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines ();
 		
 		//to resume first disabled game
 		if(GeneralSettings.world2CurrentLevel == 0)

@@ -372,6 +372,9 @@ public class GameControllerLevelThree : MonoBehaviour
     {
         Variables.startGame = true;
         Variables.pauseOn = false;
+        // A pause answered within a second leaves its timer and its pending WaitForAnimation
+        // running: end them, so only the timer started below runs.
+        StopAllCoroutines ();
 
         //startgame=true
 		if(GeneralSettings.currentLevel == 3)
@@ -1077,6 +1080,7 @@ public class GameControllerLevelThree : MonoBehaviour
 
         Variables.startGame = true;
         Variables.pauseOn = false;
+        StopAllCoroutines ();
 
         //startgame=true
 		if(GeneralSettings.currentLevel == 3)
@@ -1152,6 +1156,7 @@ public class GameControllerLevelThree : MonoBehaviour
     {
         Variables.startGame = true;
         Variables.pauseOn = false;
+        StopAllCoroutines ();
 
         //startgame=true
 		if(GeneralSettings.currentLevel == 3)

@@ -404,6 +404,9 @@ public class GameControllerLevelTwo : MonoBehaviour
     {
         Variables.startGame = true;
         Variables.pauseOn = false;
+        // A pause answered within a second leaves its timer and its pending WaitForAnimation
+        // running: end them, so only the timer started below runs.
+        StopAllCoroutines();
 
         //Reneable current game
         if (GeneralSettings.currentLevel == 1)
@@ -1110,6 +1113,7 @@ public class GameControllerLevelTwo : MonoBehaviour
         BannerAndInterstital.Instance.WatcUnityAdsVideoForCoins();
         Variables.startGame = true;
         Variables.pauseOn = false;
+        StopAllCoroutines();
 
         //Reneable current game
         if (GeneralSettings.currentLevel == 1)
@@ -1183,6 +1187,7 @@ public class GameControllerLevelTwo : MonoBehaviour
     {
         Variables.startGame = true;
         Variables.pauseOn = false;
+        StopAllCoroutines();
 
         //Reneable current game
         if (GeneralSettings.currentLevel == 1)

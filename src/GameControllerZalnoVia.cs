@@ -403,6 +403,9 @@ public class GameControllerZalnoVia : MonoBehaviour
 		//START GAME
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		// A pause answered within a second leaves its timer and its pending WaitForAnimation
+		// running: end them, so only the timer started below runs.
+		StopAllCoroutines ();
 		//start game object
 		
 		//check if game is started on first level off new world
@@ -1054,6 +1057,7 @@ public class GameControllerZalnoVia : MonoBehaviour
 		BannerAndInterstital.Instance.WatcUnityAdsVideoForCoins ();
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines ();
 		//start game object
 		//check if game is started on first level off new world
 		if (GeneralSettings.world2CurrentLevel == 8) {
@@ -1123,6 +1127,7 @@ public class GameControllerZalnoVia : MonoBehaviour
 		//check if game is started on first level off new world
 		Variables.startGame = true;
 		Variables.pauseOn = false;
+		StopAllCoroutines ();
 		if (GeneralSettings.world2CurrentLevel == 8) {
 			switch (GeneralSettings.world2GameNumberInLevel [8]) {
 			case 1:

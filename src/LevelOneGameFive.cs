@@ -126,9 +126,9 @@ public class LevelOneGameFive : MonoBehaviour
 			if (result.Equals("Background")) gameController.WrongAnswer ();
 			else
 			{
-				// A click on "Buttons" returns before ComboByTime, so that timer is not advanced
-				// this frame.
-				if (result.Equals("Buttons")) return;
+				// A click on "Buttons" or "BuyCoins" returns before ComboByTime, so that timer is
+				// not advanced this frame.
+				if (result.Equals("Buttons") || result.Equals("BuyCoins")) return;
 				GameObject.Find(result+"/AnimationHolder").animation.Play();
 				SetBingo(result);
 				// The collider is turned off so the same object cannot be counted twice.

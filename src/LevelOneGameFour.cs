@@ -117,9 +117,9 @@ public class LevelOneGameFour : MonoBehaviour
 				if (result.Equals("Background")) gameController.WrongAnswer ();
 				else
 				{
-					// A click on "Buttons" returns before ComboByTime, so that timer skips this
-					// frame.
-					if (result.Equals("Buttons")) return;
+					// A click on "Buttons" or "BuyCoins" returns before ComboByTime, so that timer
+					// skips this frame.
+					if (result.Equals("Buttons") || result.Equals("BuyCoins")) return;
 					GameObject.Find(result+"/AnimationHolder").animation.Play();
 					SetBingo(result);
 					// The collider is turned off so the same object cannot be counted twice.

@@ -135,7 +135,7 @@ public class LevelOneGameThree : MonoBehaviour
                         gameController.WrongAnswer();
                     }
 
-                    else if (result.Equals("Buttons")) {
+                    else if (result.Equals("Buttons") || result.Equals("BuyCoins")) {
                         // Taps on the button layer are neither right nor wrong, so the rest of
                         // this frame's tap handling is skipped.
                         return;

@@ -159,7 +159,7 @@ public class LevelThreeGameFive : MonoBehaviour
                     else // If there is a gameobject selected
                     {
                         // Just to prevent an error, when buttons selected return
-                        if (result.Equals("Buttons"))
+                        if (result.Equals("Buttons") || result.Equals("BuyCoins"))
                             return;
 
                         // Solve objects are removed, FX is played and give coins collider is removed

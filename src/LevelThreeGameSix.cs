@@ -196,7 +196,7 @@ public class LevelThreeGameSix : MonoBehaviour
 						gameController.WrongAnswer();
 					}
 
-					else if (result.Equals("Buttons")) 
+					else if (result.Equals("Buttons") || result.Equals("BuyCoins")) 
 					{
 						//button was pressed, don't continue:
 						return;

@@ -135,7 +135,7 @@ public class LevelThreeGameThree : MonoBehaviour
 						gameController.WrongAnswer();
 					}
 
-					else if (result.Equals("Buttons")) 
+					else if (result.Equals("Buttons") || result.Equals("BuyCoins")) 
 					{
 						//button was pressed, don't continue:
 						return;

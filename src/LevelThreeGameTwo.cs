@@ -132,7 +132,7 @@ public class LevelThreeGameTwo : MonoBehaviour
 						gameController.WrongAnswer();
 					}
 			
-					else if (result.Equals("Buttons")) 
+					else if (result.Equals("Buttons") || result.Equals("BuyCoins")) 
 					{
 						//button was pressed, don't continue:
 						return;

@@ -35,4 +35,14 @@ public class LevelOneTests : GameTest
 		Assert.Equal(controller.pointsSum, GeneralSettings.points[0]);
 		Assert.Equal(20 + GeneralSettings.coinsAddedOnEndOfLevel, GeneralSettings.coins);
 	}
+
+	[Fact]
+	public void ATapOnTheBuyCoinsButtonIsNeitherAFindNorAWrongTap()
+	{
+		Load("level-one.txt", "game 1", "game 4\nscript BuyCoins Collider2D");
+		Host.Run(1.5f);
+		Tap(0, 0);
+		Assert.Equal(0, ((GameControllerLevelOne)scene.controller).numberOfHiddenObjects);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("WrongAnswer"));
+	}
 }

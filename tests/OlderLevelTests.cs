@@ -137,6 +137,26 @@ public class OlderLevelTests : GameTest
 		Assert.NotEqual(clock, ClockText);
 	}
 
+	[Theory]
+	[InlineData("level-one.txt", false, "PauseGame", "ResumeGame", "00:03")]
+	[InlineData("level-two.txt", false, "PauseGame", "ResumeGame", "00:03")]
+	[InlineData("level-two.txt", true, "Hint", "VideoForCoinsNo", "00:27")]
+	[InlineData("level-six.txt", false, "Hint", "VideoForCoinsYes", "00:03")]
+	public void AnsweringAPauseWithinASecondLeavesOneClockAndThePicture(string sceneFile, bool timeAttack, string pause, string resume, string clock)
+	{
+		if (timeAttack) Load(sceneFile, "level 1", "level 2");
+		else Load(sceneFile);
+		GameObject shown = timeAttack ? (GameObject)Controller.games.gameTA : (GameObject)Controller.games.game1;
+		Host.Run(1.5f);
+		GeneralSettings.coins = 0;
+		scene.Press(pause);
+		Host.Run(0.5f);
+		scene.Press(resume);
+		Host.Run(3.5f);
+		Assert.True(shown.activeSelf);
+		Assert.Equal(clock, ClockText);
+	}
+
 	[Fact]
 	public void EscapePausesARunningGameThenQuits()
 	{
