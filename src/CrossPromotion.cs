@@ -135,11 +135,12 @@ public class CrossPromotion : MonoBehaviour
         {
             elapsedTime += Time.deltaTime;
 
-            // Yielding a WWW waits for it to complete, so the loop usually exits on its first
-            // pass.
-            yield return newWww;
+            // Checks once a frame, so the five-second limit can end the wait.
+            yield return null;
             if (newWww.isDone)
             {
+                // A failed download ends the wait; the panel is hidden below.
+                if (!string.IsNullOrEmpty(newWww.error)) break;
                 appImage.texture = newWww.texture;
                 // packageName is set only once the icon has loaded; OpenLink uses it, and it is
                 // empty before this point.
@@ -151,9 +152,9 @@ public class CrossPromotion : MonoBehaviour
             }
         }
 
-        // If the icon did not arrive in time, the panel is hidden in the same way as the offline
-        // case.
-        if (!newWww.isDone)
+        // If the icon did not arrive in time or failed, the panel is hidden in the same way as the
+        // offline case.
+        if (!newWww.isDone || !string.IsNullOrEmpty(newWww.error))
         {
             Debug.LogError("!newWww.isDone: " + newWww.isDone);
             for (int i = 0; i < crossPromoObjects.Length; i++)

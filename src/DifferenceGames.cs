@@ -131,9 +131,9 @@ public class Level6GameX : LevelXGameXBaseClass
 {
     protected override void Start()
     {
-        // This scene stores LEVEL_1 and LEVEL_2 even though the class is named for a sixth scene,
-        // so whatever the shared setup keys on these two fields is shared with any other scene
-        // that stores the same values.
+        // Level six is world two's first level: the values are its slots in world two's arrays,
+        // 0 for the plain round and 1 for the timed one, and the base class picks the level's own
+        // save keys from the world.
         level = Enums.WorldLevels.LEVEL_1;
         levelTA = Enums.WorldLevels.LEVEL_2;
 
@@ -188,9 +188,7 @@ public class Level7GameX : LevelXGameXBaseClass
 {
     protected override void Start()
     {
-        // The level stored here is LEVEL_2_TA, a timed-attack value, and the timed-attack slot
-        // holds LEVEL_3, so the pairing does not follow the LEVEL_n / LEVEL_n_TA pattern of the
-        // scenes for levels four and five.
+        // World two's slots 2 and 3: the enum names are world one's, the values the slots.
         level = Enums.WorldLevels.LEVEL_2_TA;
         levelTA = Enums.WorldLevels.LEVEL_3;
         // Indices 0 to 38 are filled, so at least 39 entries are needed. TeddyBears in the
@@ -244,9 +242,7 @@ public class Level8GameX : LevelXGameXBaseClass
 {
     protected override void Start()
     {
-        // As in the scene before it, the plain level field holds a timed-attack value (LEVEL_3_TA)
-        // and the timed-attack field holds a plain level (LEVEL_4), the reverse of the pattern
-        // used by the first two scenes.
+        // World two's slots 4 and 5, as in the scene before it.
         level = Enums.WorldLevels.LEVEL_3_TA;
         levelTA = Enums.WorldLevels.LEVEL_4;
 
