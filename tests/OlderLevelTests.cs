@@ -139,8 +139,8 @@ public class OlderLevelTests : GameTest
 
 	[Theory]
 	[InlineData("level-one.txt", false, "PauseGame", "ResumeGame", "00:03")]
-	[InlineData("level-two.txt", false, "PauseGame", "ResumeGame", "00:03")]
-	[InlineData("level-two.txt", true, "Hint", "VideoForCoinsNo", "00:27")]
+	[InlineData("level-one.txt", false, "Hint", "VideoForCoinsNo", "00:03")]
+	[InlineData("level-two.txt", true, "PauseGame", "ResumeGame", "00:27")]
 	[InlineData("level-six.txt", false, "Hint", "VideoForCoinsYes", "00:03")]
 	public void AnsweringAPauseWithinASecondLeavesOneClockAndThePicture(string sceneFile, bool timeAttack, string pause, string resume, string clock)
 	{
