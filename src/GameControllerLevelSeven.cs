@@ -97,10 +97,10 @@ public class GameControllerLevelSeven : MonoBehaviour
 		PlayerPrefs.Save();
 		print("game in level " + GeneralSettings.world2CurrentLevel + ": " + GeneralSettings.world2GameNumberInLevel[GeneralSettings.world2CurrentLevel]);
 		startGameTime = 1.25f;
-		pointsSum = (numberOfHiddenObjects = 0);
+		pointsSum = numberOfHiddenObjects = 0;
 		// The four list slots start empty and are filled later through SetAndRemoveText as objects
 		// are queued.
-		items.item1text.text = (items.item2text.text = (items.item3text.text = (items.item4text.text = string.Empty)));
+		items.item1text.text = items.item2text.text = items.item3text.text = items.item4text.text = string.Empty;
 		timerForWrongAnswers = 0f;
 		numberOfWrongAnswers = 0;
 		// A full-path state hash, so "Base Layer." must match the Animator layer name or the hash
@@ -197,9 +197,9 @@ public class GameControllerLevelSeven : MonoBehaviour
 		menuManager.ShowMenu(menus.gamePlayMenu);
 		Variables.startGame = true;
 		combos.comboFull.fillAmount = 0f;
-		combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = (combos.combo6x = false))));
+		combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
 		playTime = 0;
-		seconds = (minutes = 0);
+		seconds = minutes = 0;
 		if (GeneralSettings.world2CurrentLevel == 2)
 		{
 			StartCoroutine(Playtimer());
@@ -208,7 +208,7 @@ public class GameControllerLevelSeven : MonoBehaviour
 		{
 			// Shows 00:30 at once, because CountdownTimer writes the text only after its first
 			// one-second wait.
-			timeText.text = $"{minutes:00}:{30:00}";
+			timeText.text = $"{minutes:00}:30";
 			StartCoroutine(CountdownTimer());
 		}
 	}
@@ -239,7 +239,7 @@ public class GameControllerLevelSeven : MonoBehaviour
 			seconds = playTime % 60;
 			// For example, playTime 125 shows 02:05. Minutes wrap at 60, so 3600 s shows 00:00
 			// again.
-			minutes = playTime / 1 / 60 % 60;
+			minutes = playTime / 60 % 60;
 			timeText.text = $"{minutes:00}:{seconds:00}";
 		}
 	}
@@ -263,7 +263,7 @@ public class GameControllerLevelSeven : MonoBehaviour
 				}
 				timeInt--;
 				seconds = timeInt % 60;
-				minutes = timeInt / 1 / 60 % 60;
+				minutes = timeInt / 60 % 60;
 				timeText.text = $"{minutes:00}:{seconds:00}";
 				continue;
 			}
@@ -310,10 +310,10 @@ public class GameControllerLevelSeven : MonoBehaviour
 			if (hints.hintDisableTime <= 0f)
 			{
 				hints.hintOn = !hints.hintOn;
-				GameObject[] array = GameObject.FindGameObjectsWithTag("Hint");
-				foreach (GameObject obj in array)
+				GameObject[] hintsArray = GameObject.FindGameObjectsWithTag("Hint");
+				foreach (GameObject hint in hintsArray)
 				{
-					obj.SetActive(value: false);
+					hint.SetActive(false);
 				}
 				hints.hintInactivityTime = 10f;
 				hints.hintDisableTime = 1.5f;
@@ -335,7 +335,7 @@ public class GameControllerLevelSeven : MonoBehaviour
 			yield return null;
 			animatorStateInfo = animator.GetCurrentAnimatorStateInfo(0);
 		}
-		while (!(animatorStateInfo.normalizedTime >= 1f));
+		while (animatorStateInfo.normalizedTime < 1f);
 		games.gameTA.SetActive(false);
 		switch (GeneralSettings.world2GameNumberInLevel[2])
 		{
@@ -689,25 +689,25 @@ public class GameControllerLevelSeven : MonoBehaviour
 			else if (combos.comboFull.fillAmount < 1f && combos.combo3x)
 			{
 				combos.comboFull.fillAmount = 1f;
-				combos.combo2x = (combos.combo3x = false);
+				combos.combo2x = combos.combo3x = false;
 				combos.combo4x = true;
 			}
 			else if (combos.comboFull.fillAmount < 1f && combos.combo4x)
 			{
 				combos.comboFull.fillAmount = 1f;
-				combos.combo2x = (combos.combo3x = (combos.combo4x = false));
+				combos.combo2x = combos.combo3x = combos.combo4x = false;
 				combos.combo5x = true;
 			}
 			else if (combos.comboFull.fillAmount < 1f && combos.combo5x)
 			{
 				combos.comboFull.fillAmount = 1f;
-				combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = false)));
+				combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = false;
 				combos.combo6x = true;
 			}
 			else if (combos.comboFull.fillAmount < 1f && combos.combo6x)
 			{
 				combos.comboFull.fillAmount = 1f;
-				combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = false)));
+				combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = false;
 				combos.combo6x = true;
 			}
 		}
@@ -727,7 +727,7 @@ public class GameControllerLevelSeven : MonoBehaviour
 			combos.comboFull.fillAmount -= 1f / 3f * Time.deltaTime;
 			if (combos.comboFull.fillAmount <= 0f)
 			{
-				combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = (combos.combo6x = false))));
+				combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
 			}
 		}
 		else if (combos.combo3x)
@@ -736,39 +736,39 @@ public class GameControllerLevelSeven : MonoBehaviour
 			combos.comboFull.fillAmount -= 1f / 3f * Time.deltaTime;
 			if (combos.comboFull.fillAmount <= 0f)
 			{
-				combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = (combos.combo6x = false))));
+				combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
 			}
 		}
 		else if (combos.combo4x)
 		{
-			combos.combo2x = (combos.combo3x = false);
+			combos.combo2x = combos.combo3x = false;
 			combos.comboFull.fillAmount -= 1f / 3f * Time.deltaTime;
 			if (combos.comboFull.fillAmount <= 0f)
 			{
-				combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = (combos.combo6x = false))));
+				combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
 			}
 		}
 		else if (combos.combo5x)
 		{
-			combos.combo2x = (combos.combo3x = (combos.combo4x = false));
+			combos.combo2x = combos.combo3x = combos.combo4x = false;
 			combos.comboFull.fillAmount -= 1f / 3f * Time.deltaTime;
 			if (combos.comboFull.fillAmount <= 0f)
 			{
-				combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = (combos.combo6x = false))));
+				combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
 			}
 		}
 		else if (combos.combo6x)
 		{
-			combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = false)));
+			combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = false;
 			combos.comboFull.fillAmount -= 1f / 3f * Time.deltaTime;
 			if (combos.comboFull.fillAmount <= 0f)
 			{
-				combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = (combos.combo6x = false))));
+				combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
 			}
 		}
 		else
 		{
-			combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = false)));
+			combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = false;
 		}
 	}
 
@@ -781,14 +781,14 @@ public class GameControllerLevelSeven : MonoBehaviour
 		isWrongAnswer = true;
 		timerForWrongAnswers = 2f;
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		Vector3 origin = ray.origin;
-		GameObject pooledObject = WrongAnswerObjectPooler.instance.GetPooledObject();
-		if (!(pooledObject == null))
+		Vector3 mousePos = ray.origin;
+		GameObject wrongAnswerObject = WrongAnswerObjectPooler.instance.GetPooledObject();
+		if (wrongAnswerObject != null)
 		{
 			// The marker is placed at z = 20, the same depth used for hint markers.
-			pooledObject.transform.position = new Vector3(origin.x, origin.y, 20f);
-			pooledObject.transform.rotation = base.transform.rotation;
-			pooledObject.SetActive(value: true);
+			wrongAnswerObject.transform.position = new Vector3(mousePos.x, mousePos.y, 20f);
+			wrongAnswerObject.transform.rotation = transform.rotation;
+			wrongAnswerObject.SetActive(true);
 			SoundManager.Instance.SoundWrongPlay();
 			// Each tap schedules a reset of the count 3 s later. The count can reach five only if
 			// the taps come close together.
@@ -812,10 +812,10 @@ public class GameControllerLevelSeven : MonoBehaviour
 		{
 			numberOfWrongAnswers = 0;
 			timerForWrongAnswers = 0f;
-			GameObject[] array = GameObject.FindGameObjectsWithTag("WrongAnswer");
-			for (int i = 0; i < array.Length; i++)
+			GameObject[] wrongAnswers = GameObject.FindGameObjectsWithTag("WrongAnswer");
+			for (int i = 0; i < wrongAnswers.Length; i++)
 			{
-				array[i].SetActive(value: false);
+				wrongAnswers[i].SetActive(false);
 			}
 		}
 	}
@@ -842,7 +842,7 @@ public class GameControllerLevelSeven : MonoBehaviour
 
 	public void ResetCombo()
 	{
-		combos.combo2x = (combos.combo3x = (combos.combo4x = (combos.combo5x = (combos.combo6x = false))));
+		combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
 		combos.comboFull.fillAmount = 0f;
 	}
 
@@ -880,26 +880,26 @@ public class GameControllerLevelSeven : MonoBehaviour
 	/// </summary>
 	private void HintTheObject()
 	{
-		GameObject gameObject = GameObject.Find("HiddenObjects");
-		if (gameObject != null)
+		GameObject hiddenObjects = GameObject.Find("HiddenObjects");
+		if (hiddenObjects != null)
 		{
-			int childCount = gameObject.transform.childCount;
+			int childCount = hiddenObjects.transform.childCount;
 			for (int i = 0; i < childCount; i++)
 			{
-				if (!gameObject.transform.GetChild(i).collider2D.enabled)
+				if (!hiddenObjects.transform.GetChild(i).collider2D.enabled)
 				{
 					continue;
 				}
-				GameObject pooledObject = HintObjectPooler.instance.GetPooledObject();
-				if (pooledObject == null)
+				GameObject hintObject = HintObjectPooler.instance.GetPooledObject();
+				if (hintObject == null)
 				{
 					return;
 				}
 				hints.hintOn = true;
-				pooledObject.transform.position = new Vector3(gameObject.transform.GetChild(i).transform.position.x, gameObject.transform.GetChild(i).transform.position.y, 20f);
-				pooledObject.transform.rotation = gameObject.transform.GetChild(i).transform.rotation;
-				pooledObject.SetActive(value: true);
-				if (pooledObject.activeInHierarchy)
+				hintObject.transform.position = new Vector3(hiddenObjects.transform.GetChild(i).transform.position.x, hiddenObjects.transform.GetChild(i).transform.position.y, 20f);
+				hintObject.transform.rotation = hiddenObjects.transform.GetChild(i).transform.rotation;
+				hintObject.SetActive(true);
+				if (hintObject.activeInHierarchy)
 				{
 					DisableBtnHint();
 				}
@@ -907,7 +907,7 @@ public class GameControllerLevelSeven : MonoBehaviour
 			}
 			return;
 		}
-		Debug.LogWarning("hiddenObjects is null: " + gameObject);
+		Debug.LogWarning("hiddenObjects is null: " + hiddenObjects);
 	}
 
 	/// <summary>
@@ -919,18 +919,18 @@ public class GameControllerLevelSeven : MonoBehaviour
 		hints.hintOn = false;
 		hints.hintDisableTime = 1.5f;
 		hints.hintInactivityTime = 10f;
-		GameObject[] array = GameObject.FindGameObjectsWithTag("Hint");
-		if (array != null)
+		GameObject[] hintsArray = GameObject.FindGameObjectsWithTag("Hint");
+		if (hintsArray != null)
 		{
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < hintsArray.Length; i++)
 			{
-				array[i].SetActive(value: false);
+				hintsArray[i].SetActive(false);
 			}
 			EnableBtnHint();
 		}
 		else
 		{
-			Debug.LogWarning("hintsArray is null: " + array);
+			Debug.LogWarning("hintsArray is null: " + hintsArray);
 		}
 	}
 
@@ -1176,11 +1176,11 @@ public class GameControllerLevelSeven : MonoBehaviour
 	/// </summary>
 	public string RaycastFunct2D(Vector3 v)
 	{
-		Vector2 origin = Camera.main.ScreenToWorldPoint(v);
-		RaycastHit2D raycastHit2D = Physics2D.Raycast(origin, Vector2.zero);
-		if (raycastHit2D.collider != null)
+		Vector2 rayPoint = Camera.main.ScreenToWorldPoint(v);
+		RaycastHit2D hit = Physics2D.Raycast(rayPoint, Vector2.zero);
+		if (hit.collider != null)
 		{
-			return raycastHit2D.transform.name;
+			return hit.transform.name;
 		}
 		return string.Empty;
 	}
