@@ -11,13 +11,6 @@ using System.Linq;
 public class GameControllerLevel12 : GameControllerBaseClass
 {
     /// <summary>
-    /// Declared but never read or written here; the switch below works on the inherited
-    /// hiddenObjectsDictionary instead.
-    /// </summary>
-    static Dictionary<string, int> hiddenObjectsDictionary12;
-
-
-    /// <summary>
     /// Runs the base Awake first so any state it sets up is ready before the download check reads
     /// the world 3 settings.
     /// </summary>

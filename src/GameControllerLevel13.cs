@@ -10,12 +10,6 @@ using System.Linq;
 public class GameControllerLevel13 : GameControllerBaseClass
 {
     /// <summary>
-    /// Not used by the code here; lookups go through the inherited hiddenObjectsDictionary.
-    /// </summary>
-    static Dictionary<string, int> hiddenObjectsDictionary13;
-
-
-    /// <summary>
     /// Base Awake must come first, as in the other level controllers, before the download check
     /// runs.
     /// </summary>

@@ -9,12 +9,6 @@ using System.Linq;
 public class GameControllerLevel14 : GameControllerBaseClass
 {
     /// <summary>
-    /// Unused by this class; the inherited hiddenObjectsDictionary is the one consumed.
-    /// </summary>
-    static Dictionary<string, int> hiddenObjectsDictionary14;
-
-
-    /// <summary>
     /// Calls base Awake before the prefetch check, as the other levels do.
     /// </summary>
     protected override void Awake()

@@ -4,8 +4,6 @@ using System.Linq;
 
 public class GameControllerLevel7 : GameControllerBaseClass
 {
-  static Dictionary<string, int> hiddenObjectsDictionaryForInfo;
-
   /// <summary>
   /// Runs the base setup before the asset check, so anything the base Awake prepares already exists
   /// when the check starts.

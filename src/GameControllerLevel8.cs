@@ -4,8 +4,6 @@ using System.Linq;
 
 public class GameControllerLevel8 : GameControllerBaseClass
 {
-    static Dictionary<string, int> hiddenObjectsDictionaryForInfo;
-
     /// <summary>
     /// base.Awake runs first, so the base setup is complete before the asset check begins.
     /// </summary>

@@ -4,8 +4,6 @@ using System.Linq;
 
 public class GameControllerLevel9 : GameControllerBaseClass
 {
-  static Dictionary<string, int> hiddenObjectsDictionaryForInfo;
-
   /// <summary>
   /// base.Awake must come first so the base setup is in place before the asset check starts.
   /// </summary>

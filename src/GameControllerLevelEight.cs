@@ -39,8 +39,6 @@ public class GameControllerLevelEight : MonoBehaviour
 
 	private int timeInt;
 
-	private static Dictionary<string,int> bj;
-
 	public int TimeInt {
 		get {
 			return timeInt;
