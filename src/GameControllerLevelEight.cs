@@ -673,10 +673,10 @@ public class GameControllerLevelEight : MonoBehaviour
 			numberOfWrongAnswers = 0;
 			timerForWrongAnswers = 0;
 			
-			GameObject[] wrongArrary = GameObject.FindGameObjectsWithTag("WrongAnswer");
-			for(int i = 0; i < wrongArrary.Length; i++)
+			GameObject[] wrongArray = GameObject.FindGameObjectsWithTag("WrongAnswer");
+			for(int i = 0; i < wrongArray.Length; i++)
 			{
-				wrongArrary[i].SetActive(false);
+				wrongArray[i].SetActive(false);
 			}
 		}
 	}
@@ -939,12 +939,12 @@ public class GameControllerLevelEight : MonoBehaviour
 	/// </summary>
 	public string RaycastFunct2D(Vector3 v)
 	{
-		Vector2 point = (Vector2)Camera.main.ScreenToWorldPoint(v);
+		Vector2 point = Camera.main.ScreenToWorldPoint(v);
 		// A zero direction finds only colliders overlapping the point.
-		RaycastHit2D raycastHit2D = Physics2D.Raycast(point, Vector2.zero);
-		if ((raycastHit2D.collider != null))
+		RaycastHit2D hit = Physics2D.Raycast(point, Vector2.zero);
+		if (hit.collider != null)
 		{
-			return raycastHit2D.transform.name;
+			return hit.transform.name;
 		}
 		return string.Empty;
 	}

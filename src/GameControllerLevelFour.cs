@@ -1311,12 +1311,12 @@ public class GameControllerLevelFour : MonoBehaviour
 		string itemName = string.Empty;
 		
 		//pravljenje zrake u processScreen tacki gde je kliknuta
-		Vector2 ScreenPosition = (Vector2)Camera.main.ScreenToWorldPoint(v);
-		RaycastHit2D ray = Physics2D.Raycast(ScreenPosition, Vector2.zero);
+		Vector2 ScreenPosition = Camera.main.ScreenToWorldPoint(v);
+		RaycastHit2D hit = Physics2D.Raycast(ScreenPosition, Vector2.zero);
 		
-		if (ray.collider != null)
+		if (hit.collider != null)
 		{
-			itemName = ray.transform.name;
+			itemName = hit.transform.name;
 		
 			return itemName;
 		}

@@ -1193,7 +1193,7 @@ public class GameControllerZalnoVia : MonoBehaviour
 	/// </summary>
 	public string RaycastFunct2D (Vector3 v)
 	{
-		Vector2 pos = (Vector2)Camera.main.ScreenToWorldPoint (v);
+		Vector2 pos = Camera.main.ScreenToWorldPoint (v);
 		RaycastHit2D hit = Physics2D.Raycast (pos, Vector2.zero);
         if (hit.collider != null)
         {

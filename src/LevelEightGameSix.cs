@@ -46,7 +46,7 @@ public class LevelEightGameSix : MonoBehaviour
 		hiddenObjectsInThisGame[16].GetComponent<HiddenObject>().translatedWord = LanguageManager.bread;
 		
 		// StartGame runs after the controller's start delay, not at once.
-		Invoke("StartGame", (float)gameController.startGameTime);
+		Invoke("StartGame", gameController.startGameTime);
 	}
 
 

@@ -34,7 +34,7 @@ public class LevelEightGameThree : MonoBehaviour
 		hiddenObjectsInThisGame[6].GetComponent<HiddenObject>().translatedWord = LanguageManager.eiffelTower;
 		hiddenObjectsInThisGame[7].GetComponent<HiddenObject>().translatedWord = LanguageManager.discoball;
 
-		Invoke("StartGame", (float)gameController.startGameTime);
+		Invoke("StartGame", gameController.startGameTime);
 	}
 
 

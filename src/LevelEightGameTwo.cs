@@ -31,7 +31,7 @@ public class LevelEightGameTwo : MonoBehaviour
 		hiddenObjectsInThisGame[4].GetComponent<HiddenObject>().translatedWord = LanguageManager.candles;
 		hiddenObjectsInThisGame[5].GetComponent<HiddenObject>().translatedWord = LanguageManager.cameraHO;
 
-		Invoke("StartGame", (float)gameController.startGameTime);
+		Invoke("StartGame", gameController.startGameTime);
 	}
 
 

@@ -53,7 +53,7 @@ public class LevelEightTimeAttack : MonoBehaviour
 		hiddenObjectsInThisGame[25].GetComponent<HiddenObject>().translatedWord = LanguageManager.cake;
 		hiddenObjectsInThisGame[26].GetComponent<HiddenObject>().translatedWord = LanguageManager.bread;
 		
-		Invoke("StartTimeAttackMode", (float)gameControllerTA.startGameTime);
+		Invoke("StartTimeAttackMode", gameControllerTA.startGameTime);
 	}
 
 
