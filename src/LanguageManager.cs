@@ -111,7 +111,7 @@ public static class LanguageManager
 	public static string corns = "Corns";
 	public static string crane = "Crane";
 	public static string croissant = "Croissant";
-	public static string cucmber = "Cucumber";
+	public static string cucumber = "Cucumber";
 	public static string cupcake = "Cupcake";
 	public static string cuttingBoard = "Cutting Board";
 	public static string daisy = "Daisy";
@@ -185,7 +185,6 @@ public static class LanguageManager
 	public static string lantern = "Lantern";
 	public static string leaf = "Leaf";
 	public static string lemon = "Lemon";
-	public static string lighBulb = "Light Bulb";
 	public static string lightBulb = "Light Bulb";
 	public static string lighter = "Lighter";
 	public static string lime = "Lime";
@@ -337,7 +336,6 @@ public static class LanguageManager
 	public static string tulips = "Tulips";
 	public static string turkey = "Turkey";
 	public static string turtle = "Turtle";
-	public static string typewritter = "Typewriter";
 	public static string umbrella = "Umbrella";
 	public static string vinyl = "Vinyl";
 	public static string violin = "Violin";

@@ -25,7 +25,7 @@ public class LevelFourGameFour : MonoBehaviour {
         hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.mouseTrap;
         hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.lollipop;
         hiddenObjectsInThisGame[2].GetComponent<HiddenObject>().translatedWord = LanguageManager.lips;
-        hiddenObjectsInThisGame[3].GetComponent<HiddenObject>().translatedWord = LanguageManager.lighBulb;
+        hiddenObjectsInThisGame[3].GetComponent<HiddenObject>().translatedWord = LanguageManager.lightBulb;
         hiddenObjectsInThisGame[4].GetComponent<HiddenObject>().translatedWord = LanguageManager.mojito;
         hiddenObjectsInThisGame[5].GetComponent<HiddenObject>().translatedWord = LanguageManager.lantern;
         hiddenObjectsInThisGame[6].GetComponent<HiddenObject>().translatedWord = LanguageManager.knife;

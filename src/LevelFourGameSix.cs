@@ -40,7 +40,7 @@ public class LevelFourGameSix : MonoBehaviour {
 		hiddenObjectsInThisGame[11].GetComponent<HiddenObject>().translatedWord = LanguageManager.mouseTrap;
 		hiddenObjectsInThisGame[12].GetComponent<HiddenObject>().translatedWord = LanguageManager.lollipop;
 		hiddenObjectsInThisGame[13].GetComponent<HiddenObject>().translatedWord = LanguageManager.lips;
-		hiddenObjectsInThisGame[14].GetComponent<HiddenObject>().translatedWord = LanguageManager.lighBulb;
+		hiddenObjectsInThisGame[14].GetComponent<HiddenObject>().translatedWord = LanguageManager.lightBulb;
 		hiddenObjectsInThisGame[15].GetComponent<HiddenObject>().translatedWord = LanguageManager.mojito;
 		hiddenObjectsInThisGame[16].GetComponent<HiddenObject>().translatedWord = LanguageManager.lantern;
 		hiddenObjectsInThisGame[17].GetComponent<HiddenObject>().translatedWord = LanguageManager.knife;
@@ -49,7 +49,7 @@ public class LevelFourGameSix : MonoBehaviour {
 		hiddenObjectsInThisGame[20].GetComponent<HiddenObject>().translatedWord = LanguageManager.flute;
 		hiddenObjectsInThisGame[21].GetComponent<HiddenObject>().translatedWord = LanguageManager.fish;
 		hiddenObjectsInThisGame[22].GetComponent<HiddenObject>().translatedWord = LanguageManager.eggplant;
-		hiddenObjectsInThisGame[23].GetComponent<HiddenObject>().translatedWord = LanguageManager.cucmber;
+		hiddenObjectsInThisGame[23].GetComponent<HiddenObject>().translatedWord = LanguageManager.cucumber;
 		hiddenObjectsInThisGame[24].GetComponent<HiddenObject>().translatedWord = LanguageManager.cabbage;
 		hiddenObjectsInThisGame[25].GetComponent<HiddenObject>().translatedWord = LanguageManager.butterfly;
 		hiddenObjectsInThisGame[26].GetComponent<HiddenObject>().translatedWord = LanguageManager.bunny;

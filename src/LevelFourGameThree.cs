@@ -30,7 +30,7 @@ public class LevelFourGameThree : MonoBehaviour {
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.flute;
 		hiddenObjectsInThisGame[2].GetComponent<HiddenObject>().translatedWord = LanguageManager.fish;
 		hiddenObjectsInThisGame[3].GetComponent<HiddenObject>().translatedWord = LanguageManager.eggplant;
-		hiddenObjectsInThisGame[4].GetComponent<HiddenObject>().translatedWord = LanguageManager.cucmber;
+		hiddenObjectsInThisGame[4].GetComponent<HiddenObject>().translatedWord = LanguageManager.cucumber;
 		hiddenObjectsInThisGame[5].GetComponent<HiddenObject>().translatedWord = LanguageManager.cabbage;
 		hiddenObjectsInThisGame[6].GetComponent<HiddenObject>().translatedWord = LanguageManager.butterfly;
 		hiddenObjectsInThisGame[7].GetComponent<HiddenObject>().translatedWord = LanguageManager.bunny;

@@ -48,7 +48,7 @@ public class LevelFourTimeAttack : MonoBehaviour {
 		hiddenObjectsInThisGame[21].GetComponent<HiddenObject>().translatedWord = LanguageManager.mouseTrap;
 		hiddenObjectsInThisGame[22].GetComponent<HiddenObject>().translatedWord = LanguageManager.lollipop;
 		hiddenObjectsInThisGame[23].GetComponent<HiddenObject>().translatedWord = LanguageManager.lips;
-		hiddenObjectsInThisGame[24].GetComponent<HiddenObject>().translatedWord = LanguageManager.lighBulb;
+		hiddenObjectsInThisGame[24].GetComponent<HiddenObject>().translatedWord = LanguageManager.lightBulb;
 		hiddenObjectsInThisGame[25].GetComponent<HiddenObject>().translatedWord = LanguageManager.mojito;
 		hiddenObjectsInThisGame[26].GetComponent<HiddenObject>().translatedWord = LanguageManager.lantern;
 		hiddenObjectsInThisGame[27].GetComponent<HiddenObject>().translatedWord = LanguageManager.knife;

@@ -22,7 +22,7 @@ public class LevelSevenTimeAttack : MonoBehaviour
 		pointsPerObject = 10000;
 		
 	    hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.violin;
-		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.typewritter;
+		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.Typewriter;
 		hiddenObjectsInThisGame[2].GetComponent<HiddenObject>().translatedWord = LanguageManager.turtle;
 		hiddenObjectsInThisGame[3].GetComponent<HiddenObject>().translatedWord = LanguageManager.trafficCone;
 		hiddenObjectsInThisGame[4].GetComponent<HiddenObject>().translatedWord = LanguageManager.tempera;
