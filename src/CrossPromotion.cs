@@ -14,8 +14,8 @@ public class CrossPromotion : MonoBehaviour
     public Animator crossPromoAnimator;
 
     string url; 
-    string aset;
-    TextAsset aset2;
+    string xmlText;
+    TextAsset xmlAsset;
 
     bool internetOn;
 
@@ -86,15 +86,15 @@ public class CrossPromotion : MonoBehaviour
             if (www.error == null)
             {
                 print("www.error == null");
-                aset = www.text;
+                xmlText = www.text;
             }
             else
             {
                 print("www.error != null; " + www.error);
                 // If the online list fails, the bundled copy under Resources is used, so the panel
                 // still has data.
-                aset2 = (TextAsset)Resources.Load("XML/CrossPromotion/cross_promotion_hidden_objects");
-                aset = aset2.text;
+                xmlAsset = (TextAsset)Resources.Load("XML/CrossPromotion/cross_promotion_hidden_objects");
+                xmlText = xmlAsset.text;
 
             }
             StartCoroutine(ParseXmlElements());
@@ -119,7 +119,7 @@ public class CrossPromotion : MonoBehaviour
     {
         // Each child element of the root is one promoted game, with attributes gameIconLink and
         // packageName and a gameTitle child.
-        XElement xmlNov = XElement.Parse(aset.ToString());
+        XElement xmlNov = XElement.Parse(xmlText);
         IEnumerable<XElement> xmls = xmlNov.Elements();
 
         // Random.Range with int bounds excludes the maximum, so this is a valid index from 0 to

@@ -225,8 +225,7 @@ public class GameControllerLevelOne : MonoBehaviour {
 	//vrijeme igre
 	private void TimeStart(){
 		// Zero-padded mm:ss; for example playTime 125 is shown as 02:05.
-		string temp = string.Format("{0:00}:{1:00}", minutes, seconds);
-		timeText.text = temp;
+		timeText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 	}
 
 	//nakon neaktivnosti animira se button za hint
@@ -778,8 +777,8 @@ public class GameControllerLevelOne : MonoBehaviour {
 	private void HintTheObject(){
 		GameObject hiddenObjects = GameObject.Find("HiddenObjects");
 		if (hiddenObjects != null) {
-			int couner = hiddenObjects.transform.childCount;
-			for (int i = 0; i < couner; i++) {
+			int childCount = hiddenObjects.transform.childCount;
+			for (int i = 0; i < childCount; i++) {
 				// Marks the first child with an enabled collider, that is the first listed object
 				// that can still be found.
 				if(hiddenObjects.transform.GetChild(i).collider2D.enabled){

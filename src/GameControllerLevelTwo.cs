@@ -316,9 +316,9 @@ public class GameControllerLevelTwo : MonoBehaviour
             {
                 // hintOn is true inside this branch, so the toggle always sets it to false.
                 hints.hintOn = !hints.hintOn;
-                GameObject[] hints1 = GameObject.FindGameObjectsWithTag("Hint");
-                for (int j = 0; j < hints1.Length; j++)
-                    hints1[j].SetActive(false);
+                GameObject[] hintsArray = GameObject.FindGameObjectsWithTag("Hint");
+                for (int j = 0; j < hintsArray.Length; j++)
+                    hintsArray[j].SetActive(false);
 
                 hints.hintInactivityTime = 10f;
                 hints.hintDisableTime = 1.5f;

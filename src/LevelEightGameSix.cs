@@ -86,9 +86,9 @@ public class LevelEightGameSix : MonoBehaviour
 			// Except is lazy, so ToList is needed before removing from the dictionary it reads.
 			List<string> differences = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
 
-			foreach (var something in differences)
+			foreach (var difference in differences)
 			{
-				gameController.hiddenObjectsDictionary.Remove(something);
+				gameController.hiddenObjectsDictionary.Remove(difference);
 			}			
 		
 			// The four list slots take the first four kept keys; fewer than four entries would

@@ -101,13 +101,13 @@ public class LevelNineGameSix : MonoBehaviour
 			
 			// The dropped keys are collected with ToList before removing them, because Remove
 			// can't be called while the Keys view itself is being enumerated.
-			var l = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
+			var droppedKeys = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
 			
 			// After this loop the dictionary holds the same twelve keys as the list (31 − 19 =
 			// 12), so each round uses a random subset.
-			foreach(var m in l)
+			foreach(var droppedKey in droppedKeys)
 			{
-				gameController.hiddenObjectsDictionary.Remove(m);
+				gameController.hiddenObjectsDictionary.Remove(droppedKey);
 			}
 			
 			

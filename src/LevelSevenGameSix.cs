@@ -102,11 +102,11 @@ public class LevelSevenGameSix : MonoBehaviour
 			
 			// Keys dropped from the list are then removed from the dictionary, so only the twelve
 			// kept objects can become targets.
-			var result = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
+			var droppedKeys = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
 			
-			foreach (var res in result)
+			foreach (var droppedKey in droppedKeys)
 			{
-				gameController.hiddenObjectsDictionary.Remove(res);
+				gameController.hiddenObjectsDictionary.Remove(droppedKey);
 			}
 
 			// The first four shuffled keys fill the four visible target labels; fewer than four
