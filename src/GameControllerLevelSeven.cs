@@ -7,8 +7,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Drives one level of world 2. Level 2 runs a count-up round over one of six game layouts, and
-/// level 3 runs a 30-second countdown with the gameTA layout. It also keeps the queue of objects to
+/// Drives level seven, world 2's slots 2 and 3. Slot 2 runs a count-up round over one of six game
+/// layouts, and slot 3 runs a 30-second countdown with the gameTA layout. It also keeps the queue of objects to
 /// find, combo scoring, wrong-tap penalties, coin-paid hints and pausing. Variables.startGame is
 /// the shared run flag: both timer coroutines loop only while it is true, and Update does nothing
 /// while it is false.

@@ -42,7 +42,7 @@ public class LevelFiveGameFive : MonoBehaviour {
 	
 	void StartGame()
 	{
-		if(GeneralSettings.gameNumberInLevel[7] == 5)
+		if(GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel] == 5)
 		{
 		Variables.startGame = true;
 		//disable colliders on every hidden object
@@ -89,19 +89,19 @@ public class LevelFiveGameFive : MonoBehaviour {
 	{
 		// The 12 must equal the array length here. If it is larger, the stage never ends. Clearing
 		// startGame keeps the reward from being paid twice.
-		if(GeneralSettings.gameNumberInLevel[7] == 5 && gameController.numberOfHiddenObjects == 12 )
+		if(GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel] == 5 && gameController.numberOfHiddenObjects == 12 )
 		{
 			Variables.startGame = false;
 			Invoke("CallFinishLevelHolder", 1.1f);
 			// Moving the stage number to 6 means this script goes inactive, and the stage after it
 			// takes over on the next load.
-			GeneralSettings.gameNumberInLevel[7]++;
+			GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel]++;
 			GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-			GeneralSettings.points[7]+= gameController.pointsSum;
-			PlayerPrefs.SetInt("levelFiveGameNumber", GeneralSettings.gameNumberInLevel[7]);
+			GeneralSettings.points[(int)Levels.fiveLevel]+= gameController.pointsSum;
+			PlayerPrefs.SetInt("levelFiveGameNumber", GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel]);
 			PlayerPrefs.SetInt("coins", GeneralSettings.coins);
 			// Points add up across all level-five games under the same key.
-			PlayerPrefs.SetInt("pointsInLevelFive", GeneralSettings.points[7]);			
+			PlayerPrefs.SetInt("pointsInLevelFive", GeneralSettings.points[(int)Levels.fiveLevel]);			
 			PlayerPrefs.Save();
 		}
 	}
@@ -113,7 +113,7 @@ public class LevelFiveGameFive : MonoBehaviour {
 	}
 	void FindHiddenObjects()
 	{
-		if(GeneralSettings.gameNumberInLevel[7] == 5)
+		if(GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel] == 5)
 		{
 			if(Input.GetMouseButtonDown(0))
 			{

@@ -41,7 +41,7 @@ public class LevelFiveGameFour : MonoBehaviour {
 	
 	void StartGame()
 	{
-		if(GeneralSettings.gameNumberInLevel[7] == 4)
+		if(GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel] == 4)
 		{
 		Variables.startGame = true;
 		//disable colliders on every hidden object
@@ -87,17 +87,17 @@ public class LevelFiveGameFour : MonoBehaviour {
 	{
 		// The count of 10 must equal the number of objects. startGame is cleared first so the
 		// payout runs only once.
-		if(GeneralSettings.gameNumberInLevel[7] == 4 && gameController.numberOfHiddenObjects == 10 )
+		if(GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel] == 4 && gameController.numberOfHiddenObjects == 10 )
 		{
 			Variables.startGame = false;
 			Invoke("CallFinishLevelHolder", 1.1f);
 			// Stage 4 moves to 5, which hands control to LevelFiveGameFive.
-			GeneralSettings.gameNumberInLevel[7]++;
+			GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel]++;
 			GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-			GeneralSettings.points[7]+= gameController.pointsSum;
-			PlayerPrefs.SetInt("levelFiveGameNumber", GeneralSettings.gameNumberInLevel[7]);
+			GeneralSettings.points[(int)Levels.fiveLevel]+= gameController.pointsSum;
+			PlayerPrefs.SetInt("levelFiveGameNumber", GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel]);
 			PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-			PlayerPrefs.SetInt("pointsInLevelFive", GeneralSettings.points[7]);			
+			PlayerPrefs.SetInt("pointsInLevelFive", GeneralSettings.points[(int)Levels.fiveLevel]);			
 			PlayerPrefs.Save();
 		}
 	}
@@ -109,7 +109,7 @@ public class LevelFiveGameFour : MonoBehaviour {
 	}
 	void FindHiddenObjects()
 	{
-		if(GeneralSettings.gameNumberInLevel[7] == 4)
+		if(GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel] == 4)
 		{
 			if(Input.GetMouseButtonDown(0))
 			{

@@ -33,7 +33,7 @@ public class LevelFiveGameOne : MonoBehaviour {
 	
 	void StartGame()
 	{
-		if(GeneralSettings.gameNumberInLevel[7] == 1)
+		if(GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel] == 1)
 		{
 		Variables.startGame = true;
 		//disable colliders on every hidden object
@@ -78,17 +78,17 @@ public class LevelFiveGameOne : MonoBehaviour {
 	{
 		// The count of 4 must equal the array length. Clearing startGame stops the reward from
 		// repeating.
-		if(GeneralSettings.gameNumberInLevel[7] == 1 && gameController.numberOfHiddenObjects == 4 )
+		if(GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel] == 1 && gameController.numberOfHiddenObjects == 4 )
 		{
 			Variables.startGame = false;
 			Invoke("CallFinishLevelHolder", 1.1f);
 			// The stage number goes from 1 to 2 and is saved under levelFiveGameNumber.
-			GeneralSettings.gameNumberInLevel[7]++;
+			GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel]++;
 			GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-			GeneralSettings.points[7]+= gameController.pointsSum;
-			PlayerPrefs.SetInt("levelFiveGameNumber", GeneralSettings.gameNumberInLevel[7]);
+			GeneralSettings.points[(int)Levels.fiveLevel]+= gameController.pointsSum;
+			PlayerPrefs.SetInt("levelFiveGameNumber", GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel]);
 			PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-			PlayerPrefs.SetInt("pointsInLevelFive", GeneralSettings.points[7]);			
+			PlayerPrefs.SetInt("pointsInLevelFive", GeneralSettings.points[(int)Levels.fiveLevel]);			
 			PlayerPrefs.Save();
 		}
 	}
@@ -100,7 +100,7 @@ public class LevelFiveGameOne : MonoBehaviour {
 	}
 	void FindHiddenObjects()
 	{
-		if(GeneralSettings.gameNumberInLevel[7] == 1)
+		if(GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel] == 1)
 		{
 			if(Input.GetMouseButtonDown(0))
 			{
