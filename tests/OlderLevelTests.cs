@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs of the older controllers: level two for world one, level six for world two.</summary>
+/// <summary>The older controllers: level two for world one, level six for world two.</summary>
 public class OlderLevelTests : GameTest
 {
 	dynamic Controller { get { return scene.controller; } }
