@@ -125,7 +125,7 @@ public class GameControllerLevelFive : MonoBehaviour {
 		playTime = 0;
 		seconds = 0;
 		minutes = 0;
-		if (GeneralSettings.currentLevel == (int)Levels.fiveLevel) {
+		if (GeneralSettings.currentLevel == 7) {
 			StartCoroutine(Playtimer());
 		} else if (GeneralSettings.currentLevel == 8) {
 			// Shows the full 30 seconds before the first tick, since CountdownTimer only writes
@@ -266,8 +266,8 @@ public class GameControllerLevelFive : MonoBehaviour {
 
 	// Shows or hides the game that belongs to the current level.
 	void SetCurrentGameActive(bool active) {
-		if (GeneralSettings.currentLevel == (int)Levels.fiveLevel) {
-			switch (GeneralSettings.gameNumberInLevel[(int)Levels.fiveLevel]) {
+		if (GeneralSettings.currentLevel == 7) {
+			switch (GeneralSettings.gameNumberInLevel[7]) {
 			case 1:
 				SetGameActive(games.game1, active);
 				break;
@@ -304,7 +304,7 @@ public class GameControllerLevelFive : MonoBehaviour {
 		// A pause or coin offer answered within a second leaves its timer and its pending
 		// WaitForAnimation running: end them, so only the timer started here runs.
 		StopAllCoroutines();
-		if (GeneralSettings.currentLevel == (int)Levels.fiveLevel) {
+		if (GeneralSettings.currentLevel == 7) {
 			StartCoroutine(Playtimer());
 		} else if (GeneralSettings.currentLevel == 8) {
 			StartCoroutine(CountdownTimer());
